@@ -32,7 +32,7 @@ namespace Shell.NET.ImageBuilder {
 				true,
 				true,
 				"",
-				"-d dst",
+				"-o dst",
 				"name of the image to create."
 			);
 			AddCmdLineOption(
