@@ -104,8 +104,8 @@ namespace Shell.NET.ImageBuilder {
 
 			// Centres the text: a 200-pixel-wide image and 80-pixel-wide text give x = 60. Text
 			// wider than the image gives a negative offset and is clipped on both sides.
-			float x = 0 + (bitmap.Width - size.Width) / 2;
-			float y = 0 + (bitmap.Height - size.Height) / 2;
+			float x = (bitmap.Width - size.Width) / 2;
+			float y = (bitmap.Height - size.Height) / 2;
 
 			graphics.DrawString(
 				text,
