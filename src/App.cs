@@ -67,10 +67,9 @@ namespace Shell.NET.ImageBuilder {
 		protected override string[] UsageLines
 		{
 			get {
-				string[] lines = new string[] {
+				return new string[] {
 					"usage: ImageBuilder [options] -s src -t text -o dst"
 				};
-				return lines;
 			}
 		}
 
